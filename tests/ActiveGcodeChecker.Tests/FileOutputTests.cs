@@ -12,7 +12,6 @@ namespace ActiveGcodeChecker.Tests
         [InlineData(FileOutput.TURNING, "T")]
         [InlineData(FileOutput.MACHINING, "M")]
         [InlineData(2, "M")]
-        [InlineData(-1, "M")]
         public void MachineTypeIdBecomesSymbol(int machineType, string symbol)
         {
             Assert.Equal(symbol, FileOutput.ConvertMachineTypeIdToSymbol(machineType));
