@@ -1858,6 +1858,8 @@ namespace ActiveGcodeChecker
 
             // A new DataTable replaces the binding, which reloads the rows and re-runs the
             // colouring in DataGrid_GCode_LoadingRow.
+            // The new rows are shown in load order, unsorted.
+            DataStore.sortDir = false;
             DataGrid_GCode.DataContext = m_dt;
         }
 
