@@ -53,8 +53,8 @@ namespace ActiveGcodeChecker
             //ウィンドウのスタイルを取得
             int style = GetWindowLong(hWnd, GWL_STYLE);
 
-            //スタイルからコントロールメニューボックス以下のビットを外す
-            style = style & -WS_SYSMENU;
+            //スタイルからコントロールメニューボックスのビットを外す
+            style = style & ~WS_SYSMENU;
 
             //ウィンドウに新しいスタイルを設定
             SetWindowLong(hWnd, GWL_STYLE, style);
