@@ -569,16 +569,20 @@ namespace ActiveGcodeChecker
             saveFileDialog.Title = Properties.Resources.StrOutputTitle;
 
             // ダイアログを表示する
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            try
             {
-                // Nothing is written when the user cancels.
-                XmlOutput(saveFileDialog.FileName, CurrentLanguage);
+                if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    // Nothing is written when the user cancels.
+                    XmlOutput(saveFileDialog.FileName, CurrentLanguage);
 
+                }
             }
-
-            // Dispose runs only when ShowDialog returns; if XmlOutput throws, the dialog is not
-            // disposed here.
-            saveFileDialog.Dispose();
+            finally
+            {
+                // The dialog is disposed even when XmlOutput throws.
+                saveFileDialog.Dispose();
+            }
         }
 
         //ファイル出力実行
